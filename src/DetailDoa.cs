@@ -21,7 +21,7 @@ public class DetailDoa : MonoBehaviour {
 		public AudioClip soundTerjemah;
 	}
 	
-	string[] pilihanDoa = new string[10]{"bercermin", "bangun tidur", "keluar kamar mandi", "keluar rumah", "masuk kamar mandi", "sebelum belajar","bepergian", "sebelum makan", "sebelum tidur","sesudah makan"};
+	public static string[] pilihanDoa = new string[10]{"bercermin", "bangun tidur", "keluar kamar mandi", "keluar rumah", "masuk kamar mandi", "sebelum belajar","bepergian", "sebelum makan", "sebelum tidur","sesudah makan"};
 	
 	private enum Mode{ARAB, INDO};
 	private Mode mode;
@@ -32,6 +32,7 @@ public class DetailDoa : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		audio.volume = VolumeSetting.volume;
 		mode = Mode.ARAB;
 
 		for (int i=0; i<pilihanDoa.Length; i++)

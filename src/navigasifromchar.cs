@@ -11,11 +11,15 @@ public class navigasifromchar : MonoBehaviour {
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
+			if(name.StartsWith("doa "))
+				DetailDoa.pilihDoa = DetailDoa.pilihanDoa[int.Parse(name.Substring(4)) - 1];
 			switch (name) {
 			case "laki":
+				CharacterManager.selectedCharacter = CharacterManager.eCharacter.COWOK;
 				StartCoroutine(Animate(transform,0.1f, 0.15f,"content 1"));
 				break;
 			case "perempuan":
+				CharacterManager.selectedCharacter = CharacterManager.eCharacter.CEWEK;
 				StartCoroutine(Animate(transform,0.1f, 0.15f,"content 1"));
 				break;
 			case "doa 1":

@@ -1,0 +1,4 @@
+public class CharacterManager {
+	public enum eCharacter{COWOK, CEWEK};
+	public static eCharacter selectedCharacter;
+}
