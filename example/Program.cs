@@ -13,9 +13,7 @@ public static class Program {
 			Console.WriteLine("> " + word);
 			string[] slider = word.Split('=');
 			GameObject target = GameObject.Find(slider[0]);
-			if (target == null)
-				Console.WriteLine("no " + slider[0] + " here");
-			else if (slider.Length > 1)
+			if (slider.Length > 1)
 				target.GetComponent<Slider>().value = float.Parse(slider[1]);
 			else
 				Click(target);
@@ -90,7 +88,7 @@ public static class Program {
 		detail.spriteButtonTerjemahan = Art("button terjemahan");
 		detail.doaManager = DetailDoa.pilihanDoa.Select(doa => new DetailDoa.DoaManager {
 			title = Art("title " + doa), illustrasi = Art("cowok " + doa), illustrasiCewek = Art("cewek " + doa),
-			doaArab = Art("arab " + doa), doaTerjemahan = Art("terjemahan " + doa), soundNarasi = Sound("narasi " + doa, 0.5f),
+			doaArab = Art("arab " + doa), doaTerjemahan = Art("terjemahan " + doa), soundNarasi = Sound("narasi " + doa, 1.5f),
 			soundDoa = Sound("doa " + doa, 3), soundTerjemah = Sound("terjemah " + doa, 3) }).ToArray();
 		foreach (string name in new[] { "title", "doa", "illustrasi" })
 			new GameObject(name).AddComponent<SpriteRenderer>();

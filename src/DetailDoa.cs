@@ -134,6 +134,7 @@ public class DetailDoa : MonoBehaviour {
 
 		yield return new WaitForSeconds(audio.clip.length);
 
-		audio.clip = doaManager[index].soundDoa;
+		if(audio.clip == doaManager[index].soundNarasi)
+			audio.clip = doaManager[index].soundDoa;
 	}
 }

@@ -73,15 +73,14 @@ public class Jobs {
 
 	[Fact]
 	public void PrayerScreenNarratesThenSwitchesBetweenArabicAndTranslation() {
-		Assert.Matches("doa: arab bangun tidur[^>]*> sound[^>]*sound: doa bangun tidur[^>]*"
-			+ "> mode-button[^>]*sound: click[^>]*doa: terjemahan bangun tidur[^>]*button doa[^>]*"
-			+ "> sound[^>]*sound: terjemah bangun tidur[^>]*> mode-button[^>]*doa: arab[^>]*button terjemahan",
-			Start("play", "laki", "doa 2", "sound", "mode-button", "sound", "mode-button"));
+		Assert.Matches("narasi[^>]*doa: arab bangun tidur[^>]*> mode-button[^>]*sound: click[^>]*doa: terjemahan bangun tidur[^>]*"
+			+ "button doa[^>]*> sound[^>]*sound: terjemah bangun tidur[^>]*> mode-button[^>]*doa: arab[^>]*button terjemahan[^>]*"
+			+ "> sound[^>]*sound: doa bangun tidur", Start("play", "laki", "doa 2", "mode-button", "sound", "mode-button", "sound"));
 
 		Load("doa 2");
 		AudioSource audio = GameObject.Find("DetailDoa").GetComponent<AudioSource>();
 		Assert.True(audio.isPlaying && audio.clip.name == "narasi bangun tidur");
-		Engine.Run(0.6f);
+		Engine.Run(1.6f);
 		Assert.True(!audio.isPlaying && audio.clip.name == "doa bangun tidur");
 	}
 
