@@ -9,13 +9,13 @@ public class splashscript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		inn.SetActive (true);
-		StartCoroutine (anum());
+		StartCoroutine (Animate());
 
 
 	
 	}
 	  
-	IEnumerator anum() { 
+	IEnumerator Animate() { 
 
 		yield return new WaitForSeconds (1);
 		inn.SetActive(false);
