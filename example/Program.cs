@@ -11,10 +11,10 @@ public static class Program {
 		foreach (string word in args)
 		{
 			Console.WriteLine("> " + word);
-			string[] slider = word.Split('=');
-			GameObject target = GameObject.Find(slider[0]);
-			if (slider.Length > 1)
-				target.GetComponent<Slider>().value = float.Parse(slider[1]);
+			string[] parts = word.Split('=');
+			GameObject target = GameObject.Find(parts[0]);
+			if (parts.Length > 1)
+				target.GetComponent<Slider>().value = float.Parse(parts[1]);
 			else
 				Click(target);
 			Engine.Run(1);
