@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class Jobs {
+public class GameTests {
 	static string Start(params string[] words) {
 		var output = new StringWriter();
 		Console.SetOut(output);
